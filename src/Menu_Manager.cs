@@ -92,9 +92,6 @@ public class Menu_Manager : MonoBehaviour {
     {
 
 
-        // This write runs on every launch before the HasKey check, so that check always finds the
-        // key and the default of 1 never applies.
-        PlayerPrefs.SetInt("level_Unlocked", 6);
         if (!PlayerPrefs.HasKey("AdStatus"))
         {
             PlayerPrefs.SetString("AdStatus", "true");
