@@ -54,8 +54,6 @@ namespace UnityEngine
     public class Component
     {
         public GameObject gameObject { get; internal set; }
-
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
     public class Behaviour : Component
