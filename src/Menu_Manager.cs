@@ -212,6 +212,8 @@ public class Menu_Manager : MonoBehaviour {
             soundOff.SetActive(true);
             soundOn.SetActive(false);
         }
+        isMusic = MyAudioSettings.background == 1;
+        isSound = MyAudioSettings.soundEffects == 1;
 
 
         // When returning from a level, go straight to the store with no menu animation. The 1.01s
@@ -384,7 +386,7 @@ public class Menu_Manager : MonoBehaviour {
                 // branches above.
                 if (ad_life_dialogue.activeSelf)
                 {
-                    isEscape = !isEscape;
+                    isEscape = false;
                     ad_life_dialogue.SetActive(false);
                 }
 
