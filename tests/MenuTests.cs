@@ -48,7 +48,7 @@ public class MenuTests
     int Lines(string start) => log.ToString().Split('\n').Count(line => line.StartsWith(start));
 
     [Fact]
-    public void J1_launch_shows_level_1_its_price_and_the_banner_with_only_level_1_unlocked()
+    public void launch_shows_level_1_its_price_and_the_banner_with_only_level_1_unlocked()
     {
         Launch();
         Assert.Equal("1", menu.level_Number_Text.text);
@@ -60,7 +60,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J1_no_ad_is_asked_for_unless_AdStatus_is_true()
+    public void no_ad_is_asked_for_unless_AdStatus_is_true()
     {
         PlayerPrefs.SetString("AdStatus", "false");
         Launch();
@@ -71,7 +71,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_return_from_a_level_opens_the_store_at_once_and_the_slider_after_1_01_s()
+    public void return_from_a_level_opens_the_store_at_once_and_the_slider_after_1_01_s()
     {
         Game_Manager.isLevel_Continue = true;
         PlayerPrefs.SetInt("plane_1", 1);
@@ -87,7 +87,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_play_opens_the_store_behind_the_overlay_with_an_interstitial_and_locks_Back_4_s()
+    public void play_opens_the_store_behind_the_overlay_with_an_interstitial_and_locks_Back_4_s()
     {
         Launch();
         Engine.Run();
@@ -107,7 +107,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_store_button_opens_the_store_with_its_background_and_no_overlay()
+    public void store_button_opens_the_store_with_its_background_and_no_overlay()
     {
         Launch();
         menu.store_View();
@@ -119,7 +119,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_store_to_level_select_shows_the_chosen_planes_accessories()
+    public void store_to_level_select_shows_the_chosen_planes_accessories()
     {
         PlayerPrefs.SetInt("selected_plane", 2);
         Launch();
@@ -131,7 +131,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_a_locked_level_shows_its_group_and_text_and_offers_the_video()
+    public void a_locked_level_shows_its_group_and_text_and_offers_the_video()
     {
         Launch();
         menu.select_level_dialogue();
@@ -150,7 +150,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_the_price_shows_only_for_the_next_level_to_buy()
+    public void the_price_shows_only_for_the_next_level_to_buy()
     {
         PlayerPrefs.SetInt("level_played", 2);
         Launch();
@@ -160,7 +160,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_the_video_is_offered_only_for_the_next_locked_level()
+    public void the_video_is_offered_only_for_the_next_locked_level()
     {
         Launch();
         menu.level3_Button();
@@ -169,7 +169,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_levels_4_to_6_type_their_text_letter_by_letter()
+    public void levels_4_to_6_type_their_text_letter_by_letter()
     {
         Launch();
         menu.select_level_dialogue();
@@ -183,7 +183,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_Chinese_shows_the_Chinese_text()
+    public void Chinese_shows_the_Chinese_text()
     {
         Constant.Language = "zh";
         Launch();
@@ -192,7 +192,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_with_enough_cash_the_level_loads_after_2_s_and_startLevel_loads_scene_1()
+    public void with_enough_cash_the_level_loads_after_2_s_and_startLevel_loads_scene_1()
     {
         PlayerPrefs.SetInt("health_Index", 10000);
         Launch();
@@ -208,7 +208,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_with_too_little_cash_scene_3_loads()
+    public void with_too_little_cash_scene_3_loads()
     {
         PlayerPrefs.SetInt("health_Index", 9999);
         Launch();
@@ -219,7 +219,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J8_back_buttons_return_level_select_to_store_store_to_menu_and_settings_to_menu()
+    public void back_buttons_return_level_select_to_store_store_to_menu_and_settings_to_menu()
     {
         PlayerPrefs.SetInt("selected_plane", 1);
         Launch();
@@ -242,7 +242,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_Back_opens_and_closes_the_quit_dialogue_and_leaves_each_panel()
+    public void Back_opens_and_closes_the_quit_dialogue_and_leaves_each_panel()
     {
         Launch();
         Engine.Run();
@@ -267,7 +267,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_Back_closes_the_video_offer_and_the_dialogues_before_the_quit_dialogue()
+    public void Back_closes_the_video_offer_and_the_dialogues_before_the_quit_dialogue()
     {
         Launch();
         menu.store_View();
@@ -290,7 +290,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_a_second_Back_while_a_transition_runs_does_nothing()
+    public void a_second_Back_while_a_transition_runs_does_nothing()
     {
         Launch();
         Engine.Run();
@@ -302,7 +302,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J10_No_returns_to_the_menu_and_Yes_quits_saving_the_prefs()
+    public void No_returns_to_the_menu_and_Yes_quits_saving_the_prefs()
     {
         Launch();
         Engine.Run();
@@ -317,7 +317,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J11_settings_switches_save_and_mute_and_are_kept_after_a_restart()
+    public void settings_switches_save_and_mute_and_are_kept_after_a_restart()
     {
         Launch();
         menu.setting();
@@ -341,7 +341,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J12_links_open_their_pages_and_share_only_clicks()
+    public void links_open_their_pages_and_share_only_clicks()
     {
         Launch();
         menu.more();
@@ -354,7 +354,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J13_video_for_a_level_asks_for_a_rewarded_video_and_closing_clears_the_flag()
+    public void video_for_a_level_asks_for_a_rewarded_video_and_closing_clears_the_flag()
     {
         Launch();
         menu.level2_Button();
@@ -366,7 +366,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J14_switches_unlock_all_levels_and_delete_the_saved_data()
+    public void switches_unlock_all_levels_and_delete_the_saved_data()
     {
         Launch("unlock_All_levels");
         Assert.Equal(6, PlayerPrefs.GetInt("level_Unlocked"));
