@@ -1024,7 +1024,7 @@ public class Menu_Manager : MonoBehaviour {
 
                 disable_text();
 
-                mission[0].text = obj_text[level_number - 1].ToString();
+                mission[0].text = obj_text[level_number - 1];
                 yield return 0;
                 yield return new WaitForSeconds(letterPause);
                 break;
@@ -1037,7 +1037,7 @@ public class Menu_Manager : MonoBehaviour {
                 disable_text();
 
 
-                mission[1].text = obj_text[level_number - 1].ToString();
+                mission[1].text = obj_text[level_number - 1];
                 yield return 0;
                 yield return new WaitForSeconds(letterPause);
                 break;
@@ -1052,7 +1052,7 @@ public class Menu_Manager : MonoBehaviour {
                 disable_text();
 
 
-                mission[2].text = obj_text[level_number - 1].ToString();
+                mission[2].text = obj_text[level_number - 1];
                 yield return 0;
                 yield return new WaitForSeconds(letterPause);
                 break;
@@ -1067,7 +1067,7 @@ public class Menu_Manager : MonoBehaviour {
 
 
 
-                foreach (char letter in obj_text[level_number - 1].ToCharArray())
+                foreach (char letter in obj_text[level_number - 1])
                 {
                     if (levelsDialogue.activeInHierarchy)
                     {
@@ -1087,7 +1087,7 @@ public class Menu_Manager : MonoBehaviour {
                 disable_text();
 
 
-                foreach (char letter in obj_text[level_number - 1].ToCharArray())
+                foreach (char letter in obj_text[level_number - 1])
                 {
                     if (levelsDialogue.activeInHierarchy)
                     {
@@ -1107,7 +1107,7 @@ public class Menu_Manager : MonoBehaviour {
 
 
 
-                foreach (char letter in obj_text[level_number - 1].ToCharArray())
+                foreach (char letter in obj_text[level_number - 1])
                 {
                     if (levelsDialogue.activeInHierarchy)
                     {
